@@ -6,6 +6,10 @@ using System.Security.Cryptography.X509Certificates;
 using lgpl::iTextSharp.text;
 using lgpl::iTextSharp.text.pdf;
 using lgpl::iTextSharp.text.pdf.security;
+using Xunit;
+
+// 各测试共用时间戳服务器、证书库与日志文件，依次运行
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace PdfSigner4ST.Tests
 {
