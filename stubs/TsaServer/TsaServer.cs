@@ -68,12 +68,6 @@ namespace PdfSigner4ST.TsaServer
                     return;
                 }
                 HttpListenerResponse response = context.Response;
-                if (context.Request.ContentType != "application/timestamp-query")
-                {
-                    response.StatusCode = 400;
-                    response.Close();
-                    continue;
-                }
                 MemoryStream body = new MemoryStream();
                 context.Request.InputStream.CopyTo(body);
                 TimeStampRequest request = new TimeStampRequest(body.ToArray());

@@ -16,7 +16,7 @@ namespace iTextSharp.text
         /// <summary>
         /// 页面旋转角度（0、90、180、270）
         /// </summary>
-        public int Rotation { get; set; }
+        public int Rotation { get; private set; }
 
         public float Width
         {

@@ -14,11 +14,6 @@ namespace PdfSigner4ST
         [STAThread]
         static int Main(string[] args)
         {
-            if (args.Length < 4)
-            {
-                Console.WriteLine("用法：PdfSigner4ST.exe 源文件.pdf 目标文件.pdf 章类型(0-3) 签名编码");
-                return 1;
-            }
             log4net.Config.XmlConfigurator.Configure();
             PdfConfig pdfCfg = PdfConfig.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PdfConfig.xml"));
             X509Certificate2 cert = GetCertificate();

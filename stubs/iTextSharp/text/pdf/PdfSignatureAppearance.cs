@@ -35,25 +35,21 @@ namespace iTextSharp.text.pdf
 
         public string Reason
         {
-            get { return Inner.Reason; }
             set { Inner.Reason = value; }
         }
 
         public string Location
         {
-            get { return Inner.Location; }
             set { Inner.Location = value; }
         }
 
         public bool Acro6Layers
         {
-            get { return Inner.Acro6Layers; }
             set { Inner.Acro6Layers = value; }
         }
 
         public float ImageScale
         {
-            get { return Inner.ImageScale; }
             set { Inner.ImageScale = value; }
         }
 
