@@ -43,6 +43,7 @@ namespace PdfSigner4ST.Tests
             Assert.True(fields.VerifySignature(names[0]).Verify());
             PdfPkcs7 seal = fields.VerifySignature(names[1]);
             Assert.True(seal.Verify());
+            Assert.Equal("SHA256", seal.GetHashAlgorithm());
             Assert.True(fields.SignatureCoversWholeDocument(names[1]));
             Assert.Equal("2001-Agency", seal.Reason);
             Assert.Equal("ST", seal.Location);

@@ -336,7 +336,7 @@ namespace PdfSigner4ST
             chain.Add(cp.ReadCertificate(Resources.root2));     // 添加根证书
 
             // 构造外部签章
-            externalSignature = new X509Certificate2Signature(cert, "SHA1");
+            externalSignature = new X509Certificate2Signature(cert, "SHA256");
 
             System.Drawing.Image image = ImgHelp.TransparentImage(System.Drawing.Image.FromStream(USBDevice.GetImgStreamFromDevice()), 0.8F);
             img = iTextSharp.text.Image.GetInstance(image, System.Drawing.Imaging.ImageFormat.Png);//PNG签章图片
