@@ -342,10 +342,7 @@ namespace PdfSigner4ST
             img = iTextSharp.text.Image.GetInstance(image, System.Drawing.Imaging.ImageFormat.Png);//PNG签章图片
 
             ImageInfo imginfo = USBDevice.GetImgSizeFromDevice();
-            double width0 = (double)imginfo.PiaxelsHeight;
-            double height0 = (double)imginfo.PiaxelsWidth;
-
-            rect = SignHelp.GetSignRect(rc, boxrect, (int)width0, (int)height0, sigPosX, sigPosY);
+            rect = SignHelp.GetSignRect(rc, boxrect, imginfo.PiaxelsHeight, imginfo.PiaxelsWidth, sigPosX, sigPosY);
         }
 
         /// <summary>
@@ -396,8 +393,7 @@ namespace PdfSigner4ST
 
         private static bool validateSGUID(PdfReader pdfReader)
         {
-            Dictionary<string, string> fileinfo;
-            fileinfo = pdfReader.Info;
+            Dictionary<string, string> fileinfo = pdfReader.Info;
             if (fileinfo.ContainsKey("SGUID"))
             {
                 return true;
